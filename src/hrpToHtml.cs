@@ -781,7 +781,7 @@ public class hrpToHtml
 
     public static string SplitString(string TargetStr, char splitstr, int index)
     {
-        TargetStr += ",";
+        TargetStr += splitstr;
         string[] mycodes = TargetStr.Split(splitstr);
         string returncode = "";
         returncode = mycodes[index - 1];

@@ -225,6 +225,7 @@ public class hrpToHtmlTests
     [InlineData("3,10;0;8;,,,c1,", "(CV < (10)) && (CV >= (0))")]
     [InlineData("3,max(a#b);min(a#b);7;,,,c1,", "(CV <= (Math.max(a,b))) && (CV >= (Math.min(a,b)))")]
     [InlineData("3,d+5;d-5;7;,,d,c1,", "(CV <= (#d+5)) && (CV >= (#d-5))")]
+    [InlineData("3,10;0;7,,,c1,", "(CV <= (10)) && (CV >= (0))")]
     [InlineData("3,10;0;9;,,,c1,", "")]
     [InlineData("3,,,,c1,", "")]
     public void Cellnote2Formula_builds_the_check_rule(string note, string formula)
