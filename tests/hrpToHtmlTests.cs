@@ -171,22 +171,17 @@ public class hrpToHtmlTests
     }
 
     [Fact]
-    public void A_given_password_is_used_alone()
+    public void A_file_that_its_passwords_do_not_open_gives_nothing()
     {
-        var html = Convert(Sheet("<cell col=\"1\" row=\"1\" text=\"opened\"/>"), "", "<FILE_PASSWORD_2>");
+        string sheet = Sheet("<cell col=\"1\" row=\"1\" text=\"opened\"/>");
+        var none = Convert(sheet, "other");
+        var givenAlone = Convert(sheet, "", "<FILE_PASSWORD_2>");
 
-        Assert.Equal("", html.content);
-        Assert.Equal("", html.remark);
-    }
-
-    [Fact]
-    public void A_file_that_no_password_opens_gives_nothing()
-    {
-        var html = Convert(Sheet("<cell col=\"1\" row=\"1\" text=\"opened\"/>"), "other");
-
-        Assert.Equal("", html.content);
-        Assert.Equal("", html.remark);
-        Assert.Equal("", html.pageSize);
+        Assert.Equal("", none.content);
+        Assert.Equal("", none.remark);
+        Assert.Equal("", none.pageSize);
+        Assert.Equal("", givenAlone.content);
+        Assert.Equal("", givenAlone.remark);
     }
 
     [Fact]
