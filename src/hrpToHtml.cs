@@ -50,7 +50,7 @@ public class hrpToHtml
             returnValue = myCell.OpenFile(filePath, currentPwd);
         }
 
-        if (returnValue == 0)
+        if (returnValue != 1)
         {
             content = "";
             remark = "";

@@ -18,6 +18,7 @@
 // margins are PrintGetMargin(0..3), border is GetCellBorder sides 0..3 (left, top, right, bottom).
 // merge="2 1" spans two columns and one row from the cell, and every cell of the block answers from it.
 // items is the drop-list, radio or checkbox string of the cell.
+// OpenFile answers 1 when the file opens, -1 when it can't be read and -2 for a wrong password.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -55,12 +56,12 @@ namespace CELL50Lib
             }
             catch (Exception)
             {
-                return 0;
+                return -1;
             }
             if (((string)book.Attribute("password") ?? "") != pwd)
             {
                 book = null;
-                return 0;
+                return -2;
             }
             return 1;
         }
