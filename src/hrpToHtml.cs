@@ -579,7 +579,7 @@ public class hrpToHtml
                                     for (int i = 0; i < radiocount; i++)
                                     {
                                         string cutstr = radiocell.Substring(0, radiocell.IndexOf("\n"));
-                                        sbContent.Append("<input type=\"radio\" name=\"" + (col + row).ToString() + "\"/>" + WebUtility.HtmlEncode(cutstr) + "<br/>");
+                                        sbContent.Append("<input type=\"radio\" name=\"" + si.ToString() + "_" + col.ToString() + "_" + row.ToString() + "\"/>" + WebUtility.HtmlEncode(cutstr) + "<br/>");
 
                                         radiocell = radiocell.Substring(radiocell.IndexOf("\n") + 1, radiocell.Length - radiocell.IndexOf("\n") - 1);
                                     }

@@ -123,7 +123,8 @@ public class hrpToHtmlTests
             + "<cell col=\"8\" row=\"1\" type=\"3\" items=\"甲&#10;乙\"/>"
             + "<cell col=\"9\" row=\"1\" type=\"2\" items=\"是&#10;否&#10;\"/>"
             + "<cell col=\"10\" row=\"1\" type=\"4\" note=\"6,c,nm\" items=\"ok\"/>"
-            + "<cell col=\"11\" row=\"1\" type=\"8\" text=\"A B\"/>", 11));
+            + "<cell col=\"11\" row=\"1\" type=\"8\" text=\"A B\"/>"
+            + "<cell col=\"8\" row=\"2\" type=\"2\" items=\"有&#10;\"/>", 11, 2));
 
         Assert.Contains("<td   >a<br/>b</td>", html.content);
         Assert.Contains("<td   celltexttype=\"number\" >12</td>", html.content);
@@ -133,7 +134,8 @@ public class hrpToHtmlTests
         Assert.Contains("<td   celltexttype=\"date\" ></td>", html.content);
         Assert.Contains("<td   celltexttype=\"time\" ></td>", html.content);
         Assert.Contains("<td   celltexttype=\"select\" ></td>", html.content);
-        Assert.Contains("celltexttype=\"radio\" ><input type=\"radio\" name=\"10\"/>是<br/><input type=\"radio\" name=\"10\"/>否<br/></td>", html.content);
+        Assert.Contains("celltexttype=\"radio\" ><input type=\"radio\" name=\"0_9_1\"/>是<br/><input type=\"radio\" name=\"0_9_1\"/>否<br/></td>", html.content);
+        Assert.Contains("celltexttype=\"radio\" ><input type=\"radio\" name=\"0_8_2\"/>有<br/></td>", html.content);
         Assert.Contains("celltexttype=\"checkbox\" ><input type=\"checkbox\" name=\"nm\" />ok</td>", html.content);
         Assert.Contains("celltexttype=\"barcode\" ><img class=\"barcode\" src=\"/sheet/Code39.ashx?code=A%20B\"></td>", html.content);
     }
