@@ -652,7 +652,7 @@ public class hrpToHtml
                         sheetHeight = myCell.GetRowHeight(0, row, si);
                         sheetHeight = Math.Round(sheetHeight / 10, 1);
                         sbRemark.Append(" style=\"" + "height:" + sheetHeight.ToString() + posizeunit + ";\" >");
-                        for (int col = 1; col <= c; col++)
+                        for (int col = 1; col < c; col++)
                         {
                             int nrst = myCell.GetMergeRange(col, row, ref sMergeLeft, ref sMergeTop, ref sMergeRight, ref sMergeBottom);
                             if (((sMergeLeft == col) && (sMergeTop == row)))
@@ -772,7 +772,7 @@ public class hrpToHtml
                 }
             }
             sbContent.AppendLine("</div>");
-            sbRemark.AppendLine("</div>");
+            if (IsRemark) sbRemark.AppendLine("</div>");
             content = sbContent.ToString();
             remark = sbRemark.ToString();
             myCell.closefile();
@@ -784,7 +784,7 @@ public class hrpToHtml
         TargetStr += splitstr;
         string[] mycodes = TargetStr.Split(splitstr);
         string returncode = "";
-        returncode = mycodes[index - 1];
+        if (index <= mycodes.Length) returncode = mycodes[index - 1];
 
         return returncode;
     }
