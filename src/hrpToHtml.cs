@@ -130,8 +130,8 @@ public class hrpToHtml
                     //这里是记录PageSize和PageOrientation，回传给js，后面会替换掉
                     if ((refPageSize == "") && (refPageOrientation == ""))
                     {
-                        refPageSize = sPagePaper.ToString();
-                        refPageOrientation = sPageOrient.ToString();
+                        refPageSize = sPagePaper;
+                        refPageOrientation = sPageOrient;
 
                     }
 
@@ -507,11 +507,11 @@ public class hrpToHtml
                                     int numType = myCell.GetCellNumType(col, row, si);
                                     if (numType == 0)
                                     {
-                                        txtValue = myCell.GetCellString(col, row, si).ToString();
+                                        txtValue = myCell.GetCellString(col, row, si);
                                     }
                                     if (numType == 1)
                                     {
-                                        txtValue = myCell.GetCellString(col, row, si).ToString();
+                                        txtValue = myCell.GetCellString(col, row, si);
                                         if (bgcolor != 16777204)
                                         {
                                             sbContent.Append(" celltexttype=\"number\"");
@@ -593,14 +593,14 @@ public class hrpToHtml
                                     string checkcellname = "";
                                     if (sCellNoteNew != "")
                                     {
-                                        checkcellname = (SplitString(sCellNoteNew, ',', 3));
+                                        checkcellname = SplitString(sCellNoteNew, ',', 3);
                                     }
                                     sbContent.Append("<input type=\"checkbox\" name=\"" + WebUtility.HtmlEncode(checkcellname) + "\" />" + WebUtility.HtmlEncode(checkcell));
                                 }
 
                                 else if (celltype == "8")
                                 {
-                                    txtValue = myCell.GetCellString(col, row, si).ToString();
+                                    txtValue = myCell.GetCellString(col, row, si);
 
                                     sbContent.Append(" celltexttype=\"barcode\"");
                                     sbContent.Append(" >");
