@@ -93,8 +93,8 @@ public class hrpToHtml
                 int r = myCell.GetRows(si);
 
                 Boolean firstcell4cols = true; //用于记录是不是一整行只出现一次
-                string colshidder = "";
-                string isnote = "";
+                string colgroupHtml = "";
+                string previousNote = "";
                 string sheetname = myCell.GetSheetLabel(si);
 
                 double sheetWidth = 0;
@@ -181,14 +181,14 @@ public class hrpToHtml
                             if (firstcell4cols==true)
                             {
                                 sheetWidth += colWidth;
-                                colshidder += "<col style=\"width:"+ colWidth + posizeunit+ ";\" />";
+                                colgroupHtml += "<col style=\"width:"+ colWidth + posizeunit+ ";\" />";
                             }
 
-                            int nrst = myCell.GetMergeRange(col, row, ref sMergeLeft, ref sMergeTop, ref sMergeRight, ref sMergeBottom);
+                            myCell.GetMergeRange(col, row, ref sMergeLeft, ref sMergeTop, ref sMergeRight, ref sMergeBottom);
                             if (((sMergeLeft == col) && (sMergeTop == row)))
                             {
 
-                                var colpan = sMergeRight - sMergeLeft + 1;
+                                var colspan = sMergeRight - sMergeLeft + 1;
                                 var rowspan = sMergeBottom - sMergeTop + 1;
                                 sbContent.Append("<td");
                                 if (col > 2 && colWidth == 0)
@@ -204,13 +204,13 @@ public class hrpToHtml
                                         continue;
                                     }
                                 }
-                                if (isnote == "0,2,")
+                                if (previousNote == "0,2,")
                                 {
                                     sbContent.Append(" style=\" display:none\" ></td>");
-                                    isnote = "";
+                                    previousNote = "";
                                     continue;
                                 }
-                                if (colpan > 1) sbContent.Append(" colspan=\"" + colpan.ToString() + "\"");
+                                if (colspan > 1) sbContent.Append(" colspan=\"" + colspan.ToString() + "\"");
                                 if (rowspan > 1) sbContent.Append(" rowspan=\"" + rowspan.ToString() + "\"");
                                 string sCellNoteNew = myCell.GetCellNote(col, row, si);
 
@@ -229,7 +229,7 @@ public class hrpToHtml
                                     {
                                         sbContent.Append(" varname=\"" + WebUtility.HtmlEncode(varname) + "\"");
                                     }
-                                    isnote = sCellNoteNew;
+                                    previousNote = sCellNoteNew;
 
                                     string strType = "";
                                     if (sCellNoteNew != "")
@@ -259,9 +259,8 @@ public class hrpToHtml
                                         else
                                         {
                                             string showcheck = SplitString(sCellNoteNew, ',', 6);
-                                            string fomula = "";
-                                            fomula = Cellnote2Formula(sCellNoteNew);
-                                            sbContent.Append(" formula=\"" + WebUtility.HtmlEncode(fomula) + "\"");
+                                            string formula = Cellnote2Formula(sCellNoteNew);
+                                            sbContent.Append(" formula=\"" + WebUtility.HtmlEncode(formula) + "\"");
                                             if (showcheck != "") sbContent.Append(" cellcheckbox=\"" + WebUtility.HtmlEncode(showcheck) + "\"");
                                             sbContent.Append(" celltype=\"formula\"");
                                             sbContent.Append(" cellid=\"" + WebUtility.HtmlEncode(SplitString(sCellNoteNew, ',', 5)) + "\"");
@@ -553,7 +552,7 @@ public class hrpToHtml
                                 else if (celltype == "3")
                                 {
                                     int inputWidth = 0;
-                                    if (colpan > 1)
+                                    if (colspan > 1)
                                     {
                                         for (int cwidth = col; cwidth <= sMergeRight; cwidth++)
                                         {
@@ -623,7 +622,7 @@ public class hrpToHtml
                         sbContent.AppendLine("</tr>");
                     }
                     sbContent.AppendLine("</table></div>");
-                    sbContent.Replace("{0}", colshidder);
+                    sbContent.Replace("{0}", colgroupHtml);
                     sbContent.Replace("{sheetwidth}", Convert.ToString(sheetWidth));
                 }
                 else if (sheetname == "填表说明" || sheetname == "说明")
@@ -654,20 +653,20 @@ public class hrpToHtml
                         sbRemark.Append(" style=\"" + "height:" + sheetHeight.ToString() + posizeunit + ";\" >");
                         for (int col = 1; col < c; col++)
                         {
-                            int nrst = myCell.GetMergeRange(col, row, ref sMergeLeft, ref sMergeTop, ref sMergeRight, ref sMergeBottom);
+                            myCell.GetMergeRange(col, row, ref sMergeLeft, ref sMergeTop, ref sMergeRight, ref sMergeBottom);
                             if (((sMergeLeft == col) && (sMergeTop == row)))
                             {
                                 txtValue = myCell.GetCellString(col, row, si);
 
 
-                                var colpan = sMergeRight - sMergeLeft + 1;
+                                var colspan = sMergeRight - sMergeLeft + 1;
                                 var rowspan = sMergeBottom - sMergeTop + 1;
                                 sbRemark.Append("<td");
-                                if (colpan > 1) sbRemark.Append(" colspan=\"" + colpan.ToString() + "\"");
+                                if (colspan > 1) sbRemark.Append(" colspan=\"" + colspan.ToString() + "\"");
                                 if (rowspan > 1) sbRemark.Append(" rowspan=\"" + rowspan.ToString() + "\"");
 
                                 double colWidth = 0;
-                                if (colpan > 1)
+                                if (colspan > 1)
                                 {
                                     for (int cwidth = col; cwidth <= sMergeRight; cwidth++)
                                     {
@@ -803,12 +802,10 @@ public class hrpToHtml
 
     public static bool isNumberic(string message)
     {
-        int result = -1;
-
         try
         {
             //如果这里有异常的话，那么这个字符串就不是数字  
-            result = Convert.ToInt32(message);
+            Convert.ToInt32(message);
 
             //如果没有异常，就是数字  
             return true;
