@@ -428,13 +428,7 @@ public class hrpToHtml
                                     }
                                     else
                                     {
-                                        string topBorderString = "0 ", rightBorderString = "0 ", bottomBorderString = "0 ", leftBorderString = "0";
-
-                                        if (topBorder == 0)
-                                        {
-                                            topBorderString = "0 ";
-                                        }
-                                        else if (topBorder == 3)
+                                        if (topBorder == 3)
                                         {
                                             sbContent.Append("border-top:2px solid #000;");
                                         }
@@ -443,11 +437,7 @@ public class hrpToHtml
                                             sbContent.Append("border-top:1px solid #000;");
                                         }
 
-                                        if (rightBorder == 0)
-                                        {
-                                            rightBorderString = "0 ";
-                                        }
-                                        else if (rightBorder == 3)
+                                        if (rightBorder == 3)
                                         {
                                             sbContent.Append("border-right:2px solid #000;");
                                         }
@@ -456,11 +446,7 @@ public class hrpToHtml
                                             sbContent.Append("border-right:1px solid #000;");
                                         }
 
-                                        if (bottomBorder == 0)
-                                        {
-                                            bottomBorderString = "0 ";
-                                        }
-                                        else if (bottomBorder == 3)
+                                        if (bottomBorder == 3)
                                         {
                                             sbContent.Append("border-bottom:2px solid #000;");
                                         }
@@ -469,11 +455,7 @@ public class hrpToHtml
                                             sbContent.Append("border-bottom:1px solid #000;");
                                         }
 
-                                        if (leftBorder == 0)
-                                        {
-                                            leftBorderString = "0";
-                                        }
-                                        else if (leftBorder == 3)
+                                        if (leftBorder == 3)
                                         {
                                             sbContent.Append("border-left:2px solid #000;");
                                         }
