@@ -22,7 +22,7 @@ public class hrpToHtmlTests
         return "<sheet label=\"" + label + "\" cols=\"" + cols + "\" rows=\"" + rows + "\">" + cells + "</sheet>";
     }
 
-    // 1. content sheets
+    // content sheets
 
     [Fact]
     public void Content_sheets_become_pages_with_their_print_setup()
@@ -140,7 +140,7 @@ public class hrpToHtmlTests
         Assert.Contains("celltexttype=\"barcode\" ><img class=\"barcode\" src=\"/sheet/Code39.ashx?code=A%20B\"></td>", html.content);
     }
 
-    // 2. instruction sheets
+    // instruction sheets
 
     [Fact]
     public void Instruction_sheets_go_to_the_remark()
@@ -162,7 +162,7 @@ public class hrpToHtmlTests
         Assert.Contains(">三</td>", html.remark);
     }
 
-    // 3. opening
+    // opening
 
     [Fact]
     public void Known_passwords_are_tried_in_turn()
@@ -209,7 +209,7 @@ public class hrpToHtmlTests
         Assert.Contains(" celltype=\"formula\" cellid=\"c1\"", html.content);
     }
 
-    // 4. - 8. helpers
+    // helpers
 
     [Theory]
     [InlineData("3,10;0;1;,,,c1,", "(CV < (10)) ")]
